@@ -1113,9 +1113,8 @@ namespace Backup {
                     this.notifyIconMain = null;
                 }
 
-                // Environment.Exit ends the process immediately after the message loop is told to
-                // exit.
-                Application.Exit();
+                // Environment.Exit ends the process at once. Application.Exit is not called here:
+                // it raises FormClosing again, and under Mono that repeats without end.
                 Environment.Exit(0);
             }
         }

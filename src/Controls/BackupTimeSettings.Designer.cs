@@ -165,7 +165,7 @@ namespace Backup.Controls
             tablePanelMain.Controls.Add(comboBoxScheduleType, 1, 0);
             tablePanelMain.Controls.Add(labelScheduleDay, 0, 1);
             tablePanelMain.Controls.Add(comboBoxScheduleDay, 1, 1);
-            tablePanelMain.Controls.Add(checkBoxOverwrite, 1, 2);
+            tablePanelMain.Controls.Add(checkBoxOverwrite, 0, 2);
             tablePanelMain.Dock = System.Windows.Forms.DockStyle.Top;
             tablePanelMain.Location = new System.Drawing.Point(5, 5);
             tablePanelMain.Margin = new System.Windows.Forms.Padding(0);
