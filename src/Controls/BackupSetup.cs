@@ -431,6 +431,10 @@ namespace Backup.Controls
                     }
                 }
             }
+
+            // Set here rather than on the button, so FormClosing sees the dirty flag set above:
+            // under Mono a button's DialogResult closes the form before its Click handlers run.
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -881,7 +885,6 @@ namespace Backup.Controls
             // buttonOk
             // 
             buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            buttonOk.DialogResult = DialogResult.OK;
             buttonOk.Location = new Point(190, 7);
             buttonOk.Name = "buttonOk";
             buttonOk.Size = new Size(42, 27);

@@ -1,0 +1,146 @@
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Threading;
+using System.Windows.Forms;
+using Backup.Controls;
+using Backup.Properties;
+using Backup.State;
+using Xunit;
+
+namespace Backup.Tests
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void FirstStartSavesADefaultScheduleAndAnEmptyTaskListAndShowsTheDefaultTask()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            {
+                var tasks = Parts.Get<ScheduleButtonList>(form, "scheduledTaskList");
+                Assert.Equal("Scheduled Tasks: 0", Parts.Get<Label>(tasks, "labelHeader").Text);
+                var button = Parts.Get<Panel>(tasks, "panelButtonHolder").Controls.Cast<TaskButton>().Single();
+                Assert.Equal(Resources.Default, button.TaskName);
+                Assert.Equal("Default", Parts.Get<ListView>(form, "listViewMain").Items.Cast<ListViewItem>().Single().Name);
+            }
+
+            Assert.NotNull(BackHandler.LoadSchedule());
+            Assert.Empty(BackHandler.LoadStatus().ScheduledList);
+        }
+
+        [Fact]
+        public void ApplySettingsSavesTheListsShownAndTheNextStartShowsThem()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            {
+                var files = Parts.Get<InformationList>(form, "informationFileList");
+                files.AddItems(new[] { "/data/a.txt", "/data/b.txt" }, ItemType.Scheduled);
+                Parts.Raise(files, "ScheduledCollectionChanged");
+                files.AddItems(new[] { "/backup" }, ItemType.Backup);
+                Parts.Raise(files, "BackupCollectionChanged");
+
+                using (var answers = new Answers("OK", "OK"))
+                {
+                    Parts.Get<ToolStripMenuItem>(form, "applyToolStripMenuItem").PerformClick();
+                    Assert.Contains(Resources.ConfirmApply, answers.Shown[0]);
+                }
+            }
+
+            Schedule saved = BackHandler.LoadSchedule();
+            Assert.Equal(new[] { "/data/a.txt", "/data/b.txt" }, saved.HardCopyPathCollection);
+            Assert.Equal(new[] { "/backup" }, saved.SoftCopyPath);
+            using (var again = new MainForm(new string[0]))
+            {
+                Assert.Equal(saved.HardCopyPathCollection, Parts.Get<InformationList>(again, "informationFileList").FileCollection);
+            }
+        }
+
+        [Fact]
+        public void BackupNowCopiesTheSavedPathsShowsTheReportAndLogsIt()
+        {
+            Parts.FreshData();
+            string source = Parts.NewFolder(), location = Parts.NewFolder();
+            var schedule = new Schedule();
+            schedule.HardCopyPathCollection.Add(Parts.NewFile(source, "a.txt", "a"));
+            schedule.SoftCopyPath.Add(location);
+            BackHandler.SaveSchedule(schedule);
+
+            using (var form = new MainForm(new string[0]))
+            using (var answers = new Answers("OK"))
+            {
+                Parts.Get<ToolStripMenuItem>(form, "backupNowMenuItem").PerformClick();
+                Assert.Contains(string.Format(Resources.SuccessFileCopy, schedule.HardCopyPathCollection[0], Path.Combine(location, "a.txt")), answers.Shown[0]);
+            }
+
+            Assert.Equal("a", File.ReadAllText(Path.Combine(location, "a.txt")));
+            Assert.Contains("Copied:", (string)LogHandler.GetErrorMessages(false));
+        }
+
+        [Fact]
+        public void BackupNowWithNoPathsShowsTheProgramsOwnMessage()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            using (var answers = new Answers("OK"))
+            {
+                Parts.Get<ToolStripMenuItem>(form, "backupNowMenuItem").PerformClick();
+                Assert.Contains(Resources.ManualBackFail, answers.Shown[0]);
+            }
+        }
+
+        [Fact]
+        public void ClosingStartsTheServiceAndWhenItAlreadyRunsTakesTheErrorPath()
+        {
+            Parts.FreshData();
+            string file = Path.Combine(Path.GetTempPath(), "service-manager-stand-in", "FenbeDorService.txt");
+            File.Delete(file);
+            using (var form = new MainForm(new string[0]))
+            {
+                Assert.Equal(ServiceControllerStatus.Running, form.CheckServiceState(true));
+            }
+
+            Assert.StartsWith("StartPending", File.ReadAllText(file));
+            Thread.Sleep(1200);
+            using (var form = new MainForm(new string[0]))
+            {
+                Assert.Equal(ServiceControllerStatus.Stopped, form.CheckServiceState(true));
+            }
+
+            Assert.Contains("Message Code: 600", (string)LogHandler.GetErrorMessages(false));
+        }
+
+        [Fact]
+        public void HelpAboutShowsTheDescription()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            using (var answers = new Answers("OK"))
+            {
+                Parts.Get<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick();
+                Assert.Contains(Resources.BackupDescription, answers.Shown[0]);
+            }
+        }
+
+        [Fact]
+        public void TheHelpTextNamesEachSwitchTheProgramActsOn()
+        {
+            string help = ConsoleMessage.ShowConsoleHelpMessage();
+            Assert.All(new[] { "/B", "/M", "/?" }, name => Assert.Contains(name, help));
+        }
+
+        [Fact]
+        public void ARowWithTheSameTaskNameReplacesTheOldOne()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            {
+                form.UpdateMessages(new[] { "Nightly", "first" });
+                form.UpdateMessages(new[] { "Nightly", "second" });
+                var rows = Parts.Get<ListView>(form, "listViewMain").Items.Cast<ListViewItem>().Where(r => r.Name == "Nightly");
+                Assert.Equal("second", rows.Single().SubItems[1].Text);
+            }
+        }
+    }
+}
