@@ -47,7 +47,7 @@ namespace Backup.Tests
                 using (new Answers(new Action<Form>(f =>
                 {
                     shown = Parts.Get<ListBox>(Parts.Get<InformationList>(f, "_list"), "listBoxBackup").Items.Cast<string>().ToArray();
-                    f.Close();
+                    Answers.Click(Parts.Get<Button>(f, "buttonCancel"));
                 })))
                 {
                     Parts.Call(button, "OnClick", EventArgs.Empty);

@@ -379,8 +379,10 @@ namespace Backup.Controls
         private void ButtonCancel_Click(object sender, EventArgs e)
         {
             // Click runs before FormClosing, so clearing the flag here lets Cancel close without
-            // the prompt.
+            // the prompt. The result is set here, not on the button, for the reason given in
+            // ButtonOk_Click.
             _isDirty = false;
+            DialogResult = DialogResult.Cancel;
         }
 
         /// <summary>
@@ -896,7 +898,6 @@ namespace Backup.Controls
             // buttonCancel
             // 
             buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            buttonCancel.DialogResult = DialogResult.Cancel;
             buttonCancel.Location = new Point(238, 7);
             buttonCancel.Name = "buttonCancel";
             buttonCancel.Size = new Size(62, 27);
