@@ -58,6 +58,23 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void TickingOverwriteAloneIsAChangeThatApplySettingsSaves()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            {
+                Parts.Call(form, "MainForm_Load", form, System.EventArgs.Empty);
+                Parts.Get<BackupTimeSettings>(form, "backupTimeSettings").OverwriteExistingFiles = true;
+                using (new Answers("OK", "OK"))
+                {
+                    Parts.Get<ToolStripMenuItem>(form, "applyToolStripMenuItem").PerformClick();
+                }
+            }
+
+            Assert.True(BackHandler.LoadSchedule().Overwrite);
+        }
+
+        [Fact]
         public void BackupNowCopiesTheSavedPathsShowsTheReportAndLogsIt()
         {
             Parts.FreshData();

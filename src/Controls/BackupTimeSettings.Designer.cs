@@ -155,6 +155,7 @@ namespace Backup.Controls
             checkBoxOverwrite.ThreeState = true;
             checkBoxOverwrite.UseCompatibleTextRendering = true;
             checkBoxOverwrite.UseVisualStyleBackColor = true;
+            checkBoxOverwrite.CheckedChanged += new System.EventHandler(DatePicker_ValueChanged);
             // 
             // tablePanelMain
             // 
