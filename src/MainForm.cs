@@ -552,6 +552,7 @@ namespace Backup {
             this.linkRefreshMessages.TabStop = true;
             this.linkRefreshMessages.Text = "Clear && Refresh Messages";
             this.linkRefreshMessages.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.linkRefreshMessages.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkRefreshMessages_LinkClicked);
             // 
             // linkBackupNow
             // 
@@ -1330,6 +1331,11 @@ namespace Backup {
             e.Link.Visited = !e.Link.Visited;
         }
 
+        private void LinkRefreshMessages_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+            this.UpdateMessages(null);
+            this.RefreshMessageMenuItem_Click(this, e);
+        }
+
         private void AddBackupFilesToList() {
             if (this._scheduler == null) {
                 this._scheduler = BackHandler.LoadSchedule();
@@ -1364,8 +1370,8 @@ namespace Backup {
                             this._scheduler.Day = DayOfWeek.Monday;
                         }
 
-                        // The match is exact and case-sensitive. If no name matches, RepeatType
-                        // keeps whatever value it had before.
+                        // CalendarType gives the repeat name of the chosen item. With no item
+                        // chosen no name matches, and RepeatType keeps its value.
                         foreach (string name in Enum.GetNames(typeof(CalendarRepeat))) {
                             if (name.Equals(this.backupTimeSettings.CalendarType)) {
                                 this._scheduler.RepeatType = (CalendarRepeat)Enum.Parse(typeof(CalendarRepeat), name);

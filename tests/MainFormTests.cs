@@ -75,6 +75,46 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void ApplyingBiWeeklySavesItAndTheNextStartShowsIt()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            {
+                var type = Parts.Get<ComboBox>(Parts.Get<BackupTimeSettings>(form, "backupTimeSettings"), "comboBoxScheduleType");
+                type.SelectedItem = "Bi-Weekly";
+                using (new Answers("OK", "OK"))
+                {
+                    Parts.Get<ToolStripMenuItem>(form, "applyToolStripMenuItem").PerformClick();
+                }
+
+                Assert.Equal("Bi-Weekly", type.Text);
+            }
+
+            Assert.Equal(CalendarRepeat.BIWeekly, BackHandler.LoadSchedule().RepeatType);
+            using (var again = new MainForm(new string[0]))
+            {
+                Assert.Equal("Bi-Weekly", Parts.Get<ComboBox>(Parts.Get<BackupTimeSettings>(again, "backupTimeSettings"), "comboBoxScheduleType").Text);
+            }
+        }
+
+        [Fact]
+        public void ClearAndRefreshMessagesLeavesOnlyTheRowsOfTheSavedScheduleAndTasks()
+        {
+            Parts.FreshData();
+            var status = new StatusNotification();
+            status.ScheduledList.Add(new Schedule { TaskName = "Nightly" });
+            BackHandler.SaveStatus(status);
+            using (var form = new MainForm(new string[0]))
+            {
+                form.UpdateMessages(new[] { "Stale", "old" });
+                var link = Parts.Get<LinkLabel>(form, "linkRefreshMessages");
+                Parts.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                var rows = Parts.Get<ListView>(form, "listViewMain").Items.Cast<ListViewItem>().Select(r => r.Name);
+                Assert.Equal(new[] { "Default", "Nightly" }, rows.OrderBy(n => n));
+            }
+        }
+
+        [Fact]
         public void BackupNowCopiesTheSavedPathsShowsTheReportAndLogsIt()
         {
             Parts.FreshData();

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Backup.State;
 
 namespace Backup.Controls {
     partial class BackupTimeSettings : UserControl {
@@ -86,11 +87,13 @@ namespace Backup.Controls {
         /// </summary>
         /// <value>The type of the calendar.</value>
         public String CalendarType {
-            get { return comboBoxScheduleType.Text.Trim(); }
+            // The items follow CalendarRepeat's order, so an item stands for the repeat name at
+            // its index: "Bi-Weekly" is BIWeekly. With nothing selected the name is empty.
+            get { return Enum.GetName( typeof( CalendarRepeat ), comboBoxScheduleType.SelectedIndex ) ?? String.Empty; }
             set {
-                // Null throws on Trim, and a change of selection raises SettingsChanged through
-                // ComboBox_SelectedIndexChanged.
-                comboBoxScheduleType.Text = value.Trim();
+                // Null throws on Trim, a name that is no repeat name clears the selection, and a
+                // change of selection raises SettingsChanged through ComboBox_SelectedIndexChanged.
+                comboBoxScheduleType.SelectedIndex = Array.IndexOf( Enum.GetNames( typeof( CalendarRepeat ) ), value.Trim() );
                 comboBoxScheduleType.Refresh();
             }
         }
