@@ -56,6 +56,10 @@ namespace Backup
       catch (System.ComponentModel.Win32Exception)
       {
       }
+      // The caller may not search the event logs for the source.
+      catch (SecurityException)
+      {
+      }
     }
 
     /// <summary>
@@ -99,6 +103,11 @@ namespace Backup
       {
         return false;
       }
+      // The caller may not register the source or write to the log.
+      catch (SecurityException)
+      {
+        return false;
+      }
     }
 
     /// <summary>
@@ -127,6 +136,10 @@ namespace Backup
       }
       // The caller may not have the required permissions.
       catch (SecurityException)
+      {
+      }
+      // The folder or the file may not be written by the current user.
+      catch (UnauthorizedAccessException)
       {
       }
       finally
@@ -208,6 +221,11 @@ namespace Backup
       }
       // The caller may not have the required permissions.
       catch (SecurityException)
+      {
+        return false;
+      }
+      // The folder or the file may not be written by the current user.
+      catch (UnauthorizedAccessException)
       {
         return false;
       }

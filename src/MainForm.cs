@@ -963,11 +963,12 @@ namespace Backup {
 
             Thread.CurrentPrincipal = wp;
 
-            // Only the first argument is read. Its switches are split on spaces, and each switch
-            // is split on '=' or space so that only the name before any value is matched.
+            // Only the first argument is read. Its switches are split on spaces, with no empty
+            // switch for a repeated space, and each switch is split on '=' or space so that only
+            // the name before any value is matched.
             if ((args != null) && (args.Length > 0)) {
                 var parameters = args[0];
-                var commands = parameters.Split(' ');
+                var commands = parameters.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 var install = string.Empty;
                 var delimitors = new[] { '=', ' ' };
                 bool backupApp = false;
@@ -1185,7 +1186,8 @@ namespace Backup {
                 if (result == DialogResult.OK) {
                     this.ApplySettings(true);
                 } else {
-                    // nothing changed discard action.
+                    // discard the edits: the saved schedule is held again.
+                    this._scheduler = tempScheduler;
                     this.RefreshMessageMenuItem_Click(this, e);
                 }
 
@@ -1291,6 +1293,7 @@ namespace Backup {
                         || this._scheduler.SoftCopyPath.Count > 0) {
                         var backupNowDialog = new BackupNowStatusForm(this._scheduler);
                         backupNowDialog.ShowDialog(this);
+                        backupNowDialog.Dispose();
                     } else {
                         // no paths to back up confirm
                         this.panelLeft.BackColor = Color.Yellow;
@@ -1304,6 +1307,7 @@ namespace Backup {
                          || this._scheduler.SoftCopyPath.Count > 0) {
                         var backupNowDialog = new BackupNowStatusForm(this._scheduler);
                         backupNowDialog.ShowDialog(this);
+                        backupNowDialog.Dispose();
                     } else {
                         // no paths to back up.
                         this.panelLeft.BackColor = Color.Yellow;
@@ -1450,8 +1454,8 @@ namespace Backup {
         }
 
         /// <summary>
-        /// _currentServiceCall records the last start or stop this form asked for. It is what
-        /// prevents repeated Start or Stop calls while the service is already not stopped.
+        /// _currentServiceCall records the last start or stop this form asked for. With the live
+        /// status, it prevents repeated Start or Stop calls while the service is already not stopped.
         /// </summary>
         internal ServiceControllerStatus CheckServiceState(bool start) {
             try {
@@ -1474,7 +1478,8 @@ namespace Backup {
 
                         this._currentServiceCall = ServiceControllerStatus.Stopped;
                     } else if (start) {
-                        if ((this._currentServiceCall != ServiceControllerStatus.Running)) {
+                        if ((this._currentServiceCall != ServiceControllerStatus.Running)
+                            && (this.serviceControlMain.Status != ServiceControllerStatus.Running)) {
                             this.serviceControlMain.Start();
                             // As with stop, this waits at most two seconds for StartPending, not
                             // for Running.
@@ -1492,7 +1497,7 @@ namespace Backup {
                         if ((this.serviceControlMain.Status != ServiceControllerStatus.Running)
                             || (this.serviceControlMain.Status != ServiceControllerStatus.StartPending)) {
                             this.serviceControlMain.Start();
-                            this.serviceControlMain.WaitForStatus(ServiceControllerStatus.StartPending, new TimeSpan(0, 0, 2));
+                            this.serviceControlMain.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 2));
                         }
 
                         this._currentServiceCall = ServiceControllerStatus.Running;

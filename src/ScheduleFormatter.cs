@@ -105,7 +105,7 @@ namespace Backup
 				{
 					if (string.Compare(format, "P", true, CultureInfo.InvariantCulture) == 0)
 					{
-						toSched = toSched.Replace("%", toSched);
+						toSched = toSched.Replace("%", string.Empty);
 						return toSched.Trim();
 					}
 					else

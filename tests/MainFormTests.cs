@@ -75,6 +75,52 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void ApplyingTodayWithAnEarlierTimeStartsFiveMinutesFromNow()
+        {
+            Parts.FreshData();
+            using (var form = new MainForm(new string[0]))
+            {
+                Parts.Get<DateTimePicker>(Parts.Get<BackupTimeSettings>(form, "backupTimeSettings"), "datePickerTime").Value = System.DateTime.Today;
+                System.DateTime expected = System.DateTime.Now.AddMinutes(5);
+                using (new Answers("OK", "OK"))
+                {
+                    Parts.Get<ToolStripMenuItem>(form, "applyToolStripMenuItem").PerformClick();
+                }
+
+                Assert.InRange((BackHandler.LoadSchedule().StartTime.TimeOfDay - expected.TimeOfDay).Duration(), System.TimeSpan.Zero, System.TimeSpan.FromSeconds(5));
+            }
+        }
+
+        [Fact]
+        public void CancellingTheApplyQuestionPutsBackTheSavedScheduleForBackupNow()
+        {
+            Parts.FreshData();
+            string location = Parts.NewFolder();
+            var schedule = new Schedule();
+            schedule.HardCopyPathCollection.Add(Parts.NewFile(Parts.NewFolder(), "a.txt", "a"));
+            schedule.SoftCopyPath.Add(location);
+            BackHandler.SaveSchedule(schedule);
+
+            using (var form = new MainForm(new string[0]))
+            {
+                var files = Parts.Get<InformationList>(form, "informationFileList");
+                files.BackupCollection.Clear();
+                Parts.Raise(files, "BackupCollectionChanged");
+                using (new Answers("Cancel"))
+                {
+                    Parts.Get<ToolStripMenuItem>(form, "applyToolStripMenuItem").PerformClick();
+                }
+
+                using (new Answers("OK"))
+                {
+                    Parts.Get<ToolStripMenuItem>(form, "backupNowMenuItem").PerformClick();
+                }
+            }
+
+            Assert.Equal("a", File.ReadAllText(Path.Combine(location, "a.txt")));
+        }
+
+        [Fact]
         public void ApplyingBiWeeklySavesItAndTheNextStartShowsIt()
         {
             Parts.FreshData();
@@ -136,6 +182,36 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void TheStatusWindowChangesOnlyOnItsOwnThreadWithOrWithoutALocation()
+        {
+            Parts.FreshData();
+            var withLocation = new Schedule();
+            withLocation.HardCopyPathCollection.Add(Parts.NewFile(Parts.NewFolder(), "a.txt", "a"));
+            withLocation.SoftCopyPath.Add(Parts.NewFolder());
+            BackHandler.SaveSchedule(withLocation);
+            var withoutLocation = new Schedule();
+            withoutLocation.HardCopyPathCollection.Add("/data");
+
+            foreach (Schedule schedule in new[] { withLocation, withoutLocation })
+            {
+                var threads = new System.Collections.Concurrent.ConcurrentBag<int>();
+                using (var status = new BackupNowStatusForm(schedule))
+                {
+                    Parts.Get<Label>(status, "labelStatusMessage").TextChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+                    Parts.Get<Button>(status, "buttonOk").EnabledChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+                    Thread.Sleep(500);
+                    using (new Answers("OK"))
+                    {
+                        status.ShowDialog();
+                    }
+                }
+
+                Assert.NotEmpty(threads);
+                Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
+            }
+        }
+
+        [Fact]
         public void BackupNowWithNoPathsShowsTheProgramsOwnMessage()
         {
             Parts.FreshData();
@@ -148,7 +224,7 @@ namespace Backup.Tests
         }
 
         [Fact]
-        public void ClosingStartsTheServiceAndWhenItAlreadyRunsTakesTheErrorPath()
+        public void ClosingStartsTheServiceAndWhenItAlreadyRunsReportsItRunning()
         {
             Parts.FreshData();
             string file = Path.Combine(Path.GetTempPath(), "service-manager-stand-in", "FenbeDorService.txt");
@@ -162,10 +238,8 @@ namespace Backup.Tests
             Thread.Sleep(1200);
             using (var form = new MainForm(new string[0]))
             {
-                Assert.Equal(ServiceControllerStatus.Stopped, form.CheckServiceState(true));
+                Assert.Equal(ServiceControllerStatus.Running, form.CheckServiceState(true));
             }
-
-            Assert.Contains("Message Code: 600", (string)LogHandler.GetErrorMessages(false));
         }
 
         [Fact]
@@ -185,6 +259,36 @@ namespace Backup.Tests
         {
             string help = ConsoleMessage.ShowConsoleHelpMessage();
             Assert.All(new[] { "/B", "/M", "/?" }, name => Assert.Contains(name, help));
+        }
+
+        [Fact]
+        public void SwitchesWithRepeatedOrOuterSpacesStillRun()
+        {
+            Parts.FreshData();
+            using (var answers = new Answers("OK"))
+            using (new MainForm(new[] { " /B  " }))
+            {
+                Assert.Contains(Resources.ManualBackFail, answers.Shown[0]);
+            }
+        }
+
+        [Fact]
+        public void AMessageLogThatCannotBeWrittenDoesNotStopTheFirstStart()
+        {
+            Parts.FreshData();
+            string log = Path.Combine(BackHandler.ApplicationPath, "asabackup.dat");
+            Directory.CreateDirectory(log);
+            try
+            {
+                using (var form = new MainForm(new string[0]))
+                {
+                    Assert.Equal("Default", Parts.Get<ListView>(form, "listViewMain").Items.Cast<ListViewItem>().Single().Name);
+                }
+            }
+            finally
+            {
+                Directory.Delete(log);
+            }
         }
 
         [Fact]

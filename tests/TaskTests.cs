@@ -33,16 +33,16 @@ namespace Backup.Tests
             using (var form = new MainForm(new string[0]))
             {
                 var tasks = Parts.Get<ScheduleButtonList>(form, "scheduledTaskList");
-                using (new Answers(Fill("Nightly", true)))
+                using (new Answers(Fill("Nightly Docs", true)))
                 {
                     Parts.Get<ToolStripMenuItem>(form, "newTaskMenuItem").PerformClick();
                 }
 
-                Schedule saved = BackHandler.LoadStatus().GetSchedule("Nightly");
+                Schedule saved = BackHandler.LoadStatus().GetSchedule("Nightly Docs");
                 Assert.Equal(new[] { "/data/docs" }, saved.HardCopyPathCollection);
                 Assert.Equal("Scheduled Tasks: 1", Parts.Get<Label>(tasks, "labelHeader").Text);
 
-                TaskButton button = Parts.Get<Panel>(tasks, "panelButtonHolder").Controls.Cast<TaskButton>().Single(b => b.TaskName == "Nightly");
+                TaskButton button = Parts.Get<Panel>(tasks, "panelButtonHolder").Controls.Cast<TaskButton>().Single(b => b.TaskName == "Nightly Docs");
                 string[] shown = null;
                 using (new Answers(new Action<Form>(f =>
                 {

@@ -34,6 +34,8 @@ namespace Backup.Controls
 			{
 				HandleMessage(_loadStatus);
 				HandleProgress(false);
+				// The window handle is made before the worker starts, so its calls are marshalled.
+				CreateHandle();
 				background.RunWorkerAsync(toBackup);
 			}
 		}
@@ -49,10 +51,10 @@ namespace Backup.Controls
 		{
 			// Calls from the worker thread are marshalled with Invoke, which blocks until the UI
 			// thread has applied the step.
-			if (progressBarStatus.InvokeRequired)
+			if (InvokeRequired)
 			{
 				var progDel = new ProgressDelegate(HandleProgress);
-				progressBarStatus.Invoke(progDel, complete);
+				Invoke(progDel, complete);
 			}
 			else
 			{
@@ -81,10 +83,10 @@ namespace Backup.Controls
 				return;
 			}
 
-			if (labelStatusMessage.InvokeRequired)
+			if (InvokeRequired)
 			{
 				var msgDel = new ProgressMessageDelegate(HandleMessage);
-				labelStatusMessage.Invoke(msgDel, item);
+				Invoke(msgDel, item);
 			}
 			else
 			{
@@ -173,8 +175,9 @@ namespace Backup.Controls
 						if (background.CancellationPending != true)
 						{
 							background.CancelAsync();
-							progressBarStatus.Value = 100;
-							buttonOk.Enabled = true;
+							e.Cancel = true;
+							HandleProgress(true);
+							Invoke(new MethodInvoker(() => buttonOk.Enabled = true));
 						}
 					}
 				}
@@ -185,8 +188,9 @@ namespace Backup.Controls
 					if (background.CancellationPending != true)
 					{
 						background.CancelAsync();
-						progressBarStatus.Value = 100;
-						buttonOk.Enabled = true;
+						e.Cancel = true;
+						HandleProgress(true);
+						Invoke(new MethodInvoker(() => buttonOk.Enabled = true));
 					}
 				}
 			}

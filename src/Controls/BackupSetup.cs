@@ -170,15 +170,15 @@ namespace Backup.Controls
             {
                 DateTime d;
                 // This getter has side effects. When today is selected and the picked time is not
-                // later than now, it moves the picker forward 5 minutes, once. For example, at
-                // 14:00 a picked 13:58 becomes 14:03. The change raises ValueChanged, so reading
+                // later than now, it moves the picker to 5 minutes from now. For example, at
+                // 14:00 a picked 11:58 becomes 14:05. The change raises ValueChanged, so reading
                 // StartDate can mark the form dirty.
                 if(monthCalendarSingle.SelectionStart == DateTime.Today)
                 {
                     DateTime dtm = datePickerTime.Value;
                     if(dtm.TimeOfDay <= DateTime.Now.TimeOfDay)
                     {
-                        datePickerTime.Value = datePickerTime.Value.AddMinutes(5);
+                        datePickerTime.Value = DateTime.Now.AddMinutes(5);
                     }
                 }
                 // The date comes from the calendar and only the hour, minute and second come from
@@ -444,8 +444,8 @@ namespace Backup.Controls
         /// </summary>
         private void MonthCalendarSingle_DateSelected(object sender, DateRangeEventArgs e)
         {
-            // Reselecting today clears the dirty flag even if other fields changed. The label
-            // keeps its last "Selected Date" text and only goes back to black.
+            // Reselecting today leaves the dirty flag as other fields set it. The label keeps its
+            // last "Selected Date" text and only goes back to black.
             if(e.Start != DateTime.Today)
             {
                 _isDirty = true;
@@ -455,7 +455,6 @@ namespace Backup.Controls
             }
             else
             {
-                _isDirty= false;
                 labelSingleDateTitle.ForeColor = Color.Black;
             }
         }

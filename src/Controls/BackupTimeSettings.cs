@@ -63,11 +63,11 @@ namespace Backup.Controls {
                     );
                 }
                 else {
-                    // Reading this property on today's date can move the picker ahead by one
-                    // 5-minute step, which raises SettingsChanged through DatePicker_ValueChanged.
-                    // Example: at 14:00:30 a picker set to 13:58:00 becomes 14:03:00.
+                    // Reading this property on today's date can move the picker to five minutes
+                    // from now, which raises SettingsChanged through DatePicker_ValueChanged.
+                    // Example: at 14:00:30 a picker set to 11:58:00 becomes 14:05:30.
                     if ( datePickerTime.Value.TimeOfDay <= DateTime.Now.TimeOfDay ) {
-                        datePickerTime.Value = datePickerTime.Value.AddMinutes( 5 );
+                        datePickerTime.Value = DateTime.Now.AddMinutes( 5 );
                     }
                     return new DateTime(
                         monthCalendarSelected.SelectionStart.Year,

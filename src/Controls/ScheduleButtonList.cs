@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -193,9 +194,8 @@ namespace Backup.Controls
                     string taskName = taskButton.Text.Trim();
                     if (_notification != null)
                     {
-                        // The task name is taken as the second space-separated word of the button
-                        // text.
-                        taskName = taskName.Split(new char[] { ' ' })[1].Trim();
+                        // The task name is the one the button was made for, spaces and all.
+                        taskName = taskButton.TaskName.Trim();
                         Schedule schedule = _notification.GetSchedule(
                             taskName);
                         if (schedule != null)
@@ -229,6 +229,7 @@ namespace Backup.Controls
                                 this.BackupSetupDialog(setup);
                                 this.LoadStatusItems(true);
                             }
+                            setup.Dispose();
                         }
 
                     }
@@ -339,7 +340,14 @@ namespace Backup.Controls
                     if (_notification.ScheduledList.Count > 0)
                     {
                         // Clearing also removes the default button. The finally block puts it
-                        // back.
+                        // back. The other buttons are disposed, as new ones replace them.
+                        foreach (Control old in new ArrayList(this.panelButtonHolder.Controls))
+                        {
+                            if (old != _defaultButton)
+                            {
+                                old.Dispose();
+                            }
+                        }
                         this.panelButtonHolder.Controls.Clear();
                         TaskButton taskButton = null;
                         foreach (Schedule schedule in
@@ -381,15 +389,17 @@ namespace Backup.Controls
                     else //Load no tasks scheduled 
                     {
                         this.labelHeader.Text = string.Format("Scheduled Tasks: {0}", 0);
-                        // Runs only when more than one control is present. The pinned default
-                        // button is always kept.
-                        if (this.panelButtonHolder.Controls.Count > 1)
+                        // Runs when a task button is present besides the pinned default
+                        // button, which is always kept. A copy of the list is walked, as each
+                        // disposed button leaves it.
+                        if (this.panelButtonHolder.Controls.Count > 1
+                            || ! this.panelButtonHolder.Controls.Contains(_defaultButton))
                         {
-                            foreach (TaskButton btn in panelButtonHolder.Controls)
+                            foreach (TaskButton btn in new ArrayList(panelButtonHolder.Controls))
                             {
                                 if (! btn.Equals(_defaultButton))
                                 {
-                                    panelButtonHolder.Controls.Remove(btn);
+                                    btn.Dispose();
                                 }
                             }
                             if (panelButtonHolder.Controls.Count == 1)

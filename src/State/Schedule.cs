@@ -315,7 +315,8 @@ namespace Backup.State
                 this._currentInterval = this._startTime.Subtract(DateTime.Now); 
                 // Start 18:00 and now 17:30 keeps 00:30:00. Start 18:00 and now 18:20 gives
                 // -00:20:00, which is reset to zero.
-                if (this._currentInterval.Minutes <= 0 &&
+                if (this._currentInterval.Days <= 0 &&
+                    this._currentInterval.Minutes <= 0 &&
                     this._currentInterval.Hours <= 0 &&
                     this._currentInterval.Seconds <= 0)
                 {
