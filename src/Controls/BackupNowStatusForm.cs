@@ -177,7 +177,6 @@ namespace Backup.Controls
 							background.CancelAsync();
 							e.Cancel = true;
 							HandleProgress(true);
-							Invoke(new MethodInvoker(() => buttonOk.Enabled = true));
 						}
 					}
 				}
@@ -190,7 +189,6 @@ namespace Backup.Controls
 						background.CancelAsync();
 						e.Cancel = true;
 						HandleProgress(true);
-						Invoke(new MethodInvoker(() => buttonOk.Enabled = true));
 					}
 				}
 			}

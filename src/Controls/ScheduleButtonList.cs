@@ -191,11 +191,10 @@ namespace Backup.Controls
                 TaskButton taskButton = (TaskButton)sender;
                 if (taskButton.Checked)
                 {
-                    string taskName = taskButton.Text.Trim();
+                    // The task name is the one the button was made for, spaces and all.
+                    string taskName = taskButton.TaskName.Trim();
                     if (_notification != null)
                     {
-                        // The task name is the one the button was made for, spaces and all.
-                        taskName = taskButton.TaskName.Trim();
                         Schedule schedule = _notification.GetSchedule(
                             taskName);
                         if (schedule != null)
